@@ -1,5 +1,4 @@
-// A plain stand-in for the engine's API, written from what the scripts call, so that they run
-// without the engine. A host says which keys are held and how long a frame lasts.
+// A plain stand-in for the engine's API, so that the scripts run without the engine.
 using System;
 using System.Collections.Generic;
 

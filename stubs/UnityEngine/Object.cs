@@ -1,5 +1,4 @@
-// A plain stand-in for the engine's API, written from what the scripts call, so that they run
-// without the engine. It keeps the objects in play; a host lists them and sends their messages.
+// A plain stand-in for the engine's API, so that the scripts run without the engine.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,6 +1,4 @@
-// A plain stand-in for the engine's API, written from what the scripts call, so that they run
-// without the engine. Colliders are axis-aligned boxes centred on their objects; it simulates
-// nothing by itself: a host moves rigidbodies and sends the trigger messages.
+// A plain stand-in for the engine's API, so that the scripts run without the engine.
 using System;
 
 namespace UnityEngine
@@ -9,7 +7,7 @@ namespace UnityEngine
     {
         public bool enabled = true;
         public bool isTrigger;
-        public Vector3 size = Vector3.one;
+        public Vector3 size = new Vector3(1, 1, 1);
         public Bounds bounds => new Bounds(transform.position, size);
     }
 
@@ -58,8 +56,8 @@ namespace UnityEngine
             hit = default;
             var ray = new Ray(origin, direction);
             foreach (var c in Object.FindObjectsOfType<Collider>())
-                if (c.enabled && c.gameObject.activeSelf && !c.bounds.Contains(origin)
-                    && c.bounds.IntersectRay(ray, out var distance) && distance <= maxDistance)
+                if (c.enabled && c.gameObject.activeSelf && c.bounds.IntersectRay(ray, out var distance)
+                    && distance > 0 && distance <= maxDistance)
                 {
                     maxDistance = distance;
                     hit.collider = c;

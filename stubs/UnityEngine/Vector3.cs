@@ -1,5 +1,4 @@
-// A plain stand-in for the engine's API, written from what the scripts call, so that they run
-// without the engine. It does no rendering.
+// A plain stand-in for the engine's API, so that the scripts run without the engine.
 using System;
 
 namespace UnityEngine
@@ -11,7 +10,6 @@ namespace UnityEngine
         public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
 
         public static Vector3 zero => new Vector3(0, 0, 0);
-        public static Vector3 one => new Vector3(1, 1, 1);
         public static Vector3 up => new Vector3(0, 1, 0);
         public static Vector3 forward => new Vector3(0, 0, 1);
         public float magnitude => MathF.Sqrt(x * x + y * y + z * z);
@@ -72,9 +70,6 @@ namespace UnityEngine
 
         public Bounds(Vector3 center, Vector3 size) { min = center - size * 0.5f; max = center + size * 0.5f; }
 
-        public bool Contains(Vector3 p) =>
-            p.x >= min.x && p.x <= max.x && p.y >= min.y && p.y <= max.y && p.z >= min.z && p.z <= max.z;
-
         public bool Intersects(Bounds b) =>
             min.x <= b.max.x && max.x >= b.min.x && min.y <= b.max.y && max.y >= b.min.y && min.z <= b.max.z && max.z >= b.min.z;
 
@@ -84,6 +79,7 @@ namespace UnityEngine
             Slab(ray.origin.x, ray.direction.x, min.x, max.x, ref near, ref far);
             Slab(ray.origin.y, ray.direction.y, min.y, max.y, ref near, ref far);
             Slab(ray.origin.z, ray.direction.z, min.z, max.z, ref near, ref far);
+            // Zero when the ray starts inside.
             distance = near;
             return near <= far;
         }
