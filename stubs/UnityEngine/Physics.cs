@@ -7,6 +7,7 @@ namespace UnityEngine
     {
         public bool enabled = true;
         public bool isTrigger;
+        // An axis-aligned box of this size, centred on the object.
         public Vector3 size = new Vector3(1, 1, 1);
         public Bounds bounds => new Bounds(transform.position, size);
     }
