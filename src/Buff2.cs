@@ -20,6 +20,7 @@ public class Buff2 : MonoBehaviour
         {
             hasObjectBeenPickedUp = true;
             this.gameObject.GetComponent<MeshRenderer>().enabled = false;
+            this.gameObject.GetComponent<BoxCollider>().enabled = false;
         }
     }
     // Update is called once per frame

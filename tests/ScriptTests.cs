@@ -177,17 +177,17 @@ public class ScriptTests
     {
         var g = Make("Untagged");
         var r = g.AddComponent<MeshRenderer>();
-        g.AddComponent<BoxCollider>();
+        var c = g.AddComponent<BoxCollider>();
         g.AddComponent<Buff2>().delayTime = 1;
         g.SendMessage("Start");
         g.SendMessage("OnTriggerEnter", Trigger("Shield"));
         Assert.True(r.enabled);
         g.SendMessage("OnTriggerEnter", Trigger("Player1"));
-        Assert.False(r.enabled);
+        Assert.False(r.enabled || c.enabled);
         Frames(g, 45);
         Assert.False(r.enabled);
         Frames(g, 10);
-        Assert.True(r.enabled);
+        Assert.True(r.enabled && c.enabled);
     }
 
     [Fact]
