@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Moves forward at 100 units per second and is destroyed on the first trigger or collision it
-/// touches.
+/// touches, or after lifeSpan seconds.
 /// </summary>
 public class BulletScript : MonoBehaviour {
     private float speed;
@@ -15,13 +15,15 @@ public class BulletScript : MonoBehaviour {
     {
 
         speed = 100;
+        // Long enough to cover the gun's 5000-unit reach.
+        lifeSpan = 50;
     }
 
     // Update is called once per frame
     void Update()
     {
         transform.Translate(Vector3.forward * speed * Time.deltaTime);
-        // lifeCounter is never advanced, so the bullet is only removed by contact.
+        lifeCounter += Time.deltaTime;
         if (lifeCounter > lifeSpan)
         {
             Destroy(this.gameObject);

@@ -130,6 +130,13 @@ public class ScriptTests
         Assert.Single(Object.FindObjectsOfType<BulletScript>());
         c.gameObject.SendMessage("OnCollisionEnter", new Collision());
         Assert.Empty(Object.FindObjectsOfType<BulletScript>());
+        var d = Make("Untagged");
+        d.AddComponent<BulletScript>();
+        d.SendMessage("Start");
+        Frames(d, 2490);
+        Assert.Single(Object.FindObjectsOfType<BulletScript>());
+        Frames(d, 20);
+        Assert.Empty(Object.FindObjectsOfType<BulletScript>());
     }
 
     [Fact]
