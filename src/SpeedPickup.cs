@@ -22,10 +22,8 @@ public class SpeedPickup : MonoBehaviour
     //Adds speed to Tank and finally starts the timer after function used
     public void OnTriggerEnter(Collider other)
     {
-        // Each pickup adds its bonus at once, but only one timer runs: a second pickup within five
-        // seconds restarts nothing, and only one bonus is removed when the timer ends, so a
-        // stacked bonus stays.
-        if (other.gameObject.CompareTag("SpeedUp"))
+        // Only one timer runs, so a pickup while the bonus is on adds nothing.
+        if (other.gameObject.CompareTag("SpeedUp") && !runTimer)
         {
             //if speed has been increased, start the timer
             runTimer = true;

@@ -173,6 +173,7 @@ public class ScriptTests
         Assert.Equal(15, m.speed);
         Assert.Equal(30, m.maxSpeed);
         Frames(m.gameObject, 245);
+        m.gameObject.SendMessage("OnTriggerEnter", Trigger("SpeedUp"));
         Assert.Equal(30, m.maxSpeed);
         Frames(m.gameObject, 10);
         Assert.Equal(10, m.speed);
