@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class GameOverTeleport : MonoBehaviour {
 
-    public GameOverTeleport()
-    {
-    }
-
     void OnTriggerEnter(Collider other)
     {
         if (other.tag == "Player1")
